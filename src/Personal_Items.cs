@@ -74,7 +74,7 @@ public class Personal_Items : MonoBehaviour {
 			}
 		}
 
-		label_Price.text = GaCaData.GToS (Price);
+		label_Price.text = GaCaData.GToS (Price, 8);
 	}
 
 	public void Start () 

@@ -1,0 +1,67 @@
+using System;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A player's session: starts the game through the host, with its own PlayerPrefs file, and types
+/// the host's commands.
+/// </summary>
+public abstract class Play : IDisposable
+{
+	protected readonly string prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+
+	protected MainPublisher Main { get { return MainPublisher.me; } }
+
+	protected Play()
+	{
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+	}
+
+	protected void Start(RuntimePlatform platform = RuntimePlatform.Android, SystemLanguage language = SystemLanguage.English, int seed = 7)
+	{
+		Host.Start(prefs, platform, language, seed);
+		Host.Wait(0.1f);
+	}
+
+	/// <summary>Starts and presses the title's start button.</summary>
+	protected void StartMain(RuntimePlatform platform = RuntimePlatform.Android, SystemLanguage language = SystemLanguage.English)
+	{
+		Start(platform, language);
+		Run("tap Lobby GameStart");
+		Host.Wait(0.1f);
+	}
+
+	/// <summary>Saves, as quitting does, and starts again on the same saves.</summary>
+	protected void Restart()
+	{
+		PlayerPrefs.Save();
+		StartMain();
+	}
+
+	protected string Run(string line)
+	{
+		StringWriter output = new StringWriter();
+		Host.Command(line, output);
+		Assert.DoesNotContain("error", output.ToString());
+		return output.ToString();
+	}
+
+	protected T Get<T>(string name) where T : class
+	{
+		return Host.Find(name).GetComponent<T>();
+	}
+
+	protected bool On(string name)
+	{
+		return Host.Find(name).activeSelf;
+	}
+
+	public void Dispose()
+	{
+		File.Delete(prefs);
+	}
+}
