@@ -58,6 +58,7 @@ public static class Scenes
 			Place_Title seat = Make<Place_Title>(string.Format("Place_Title_{0:00}", i));
 			seat.Ground_Wall = i < 10;
 			Fill(seat);
+			seat.Person_Set.SetActive(true);
 		}
 	}
 
@@ -135,6 +136,7 @@ public static class Scenes
 			main.actionPopup.actionEvent[i] = Make<ActionEvent>(string.Format("ActionEvent_{0}", i));
 			main.actionPopup.actionEvent[i].Item_Number = i;
 			Fill(main.actionPopup.actionEvent[i]);
+			main.actionPopup.actionEvent[i].LockBG.SetActive(true);
 		}
 		Fill(Make<Place_Loading>("Place_Loading"));
 		Make<SplitTest>("SplitTest");

@@ -29,7 +29,9 @@ public class GP_SnapshotConflict
 {
 	public GP_Snapshot Snapshot;
 	public GP_Snapshot ConflictingSnapshot;
+#pragma warning disable CS0649
 	internal string name;
+#pragma warning restore CS0649
 
 	public void Resolve(GP_Snapshot snapshot)
 	{
