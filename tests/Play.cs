@@ -42,6 +42,18 @@ public abstract class Play : IDisposable
 		StartMain();
 	}
 
+	/// <summary>Hires the artist as a player does: artist 0 for free, the others by fame.</summary>
+	protected void Hire(int number, string title = "Title")
+	{
+		if (Main.Honor < GaCaData.Cartoonist_Need_honor[number])
+			Main.GetHonor(GaCaData.Cartoonist_Need_honor[number] - Main.Honor, true);
+		Run(string.Format("tap Cartoonist_{0:000} OnClick", number));
+		if (number > 0)
+			Run("tap Popup_Lock_Person Unlock");
+		Run("type MainPublisher.Name_Input " + title);
+		Run("tap MainPublisher NameOK");
+	}
+
 	protected string Run(string line)
 	{
 		StringWriter output = new StringWriter();
