@@ -68,9 +68,9 @@ public class ActionEvent : MonoBehaviour
 			for (int i = 0; i < MainPublisher.me.Action_Count[Item_Number] && i < 100; i++)
 			{
 				price *= 2;
-				if (price > 9999900000000000000000000000m)
+				if (price > 9999000000000000000000000000m)
 				{
-					price = 9999900000000000000000000000m;
+					price = 9999000000000000000000000000m;
 					break;
 				}
 			}
@@ -83,7 +83,7 @@ public class ActionEvent : MonoBehaviour
 
 	/// <summary>
 	/// OnEnable recomputes the price without the 100-iteration bound. Action_Count is clamped to
-	/// 100 when it is saved, and the clamp value here is slightly lower than the one in Start.
+	/// 100 when it is saved.
 	/// </summary>
 	public void OnEnable()
 	{

@@ -42,6 +42,17 @@ public abstract class Play : IDisposable
 		StartMain();
 	}
 
+	/// <summary>Writes a save before the game starts, as an earlier run would have.</summary>
+	protected void Saved(string key, object value)
+	{
+		PlayerPrefs.Open(prefs);
+		if (value is int i)
+			PlayerPrefs.SetInt(key, i);
+		else
+			PlayerPrefs.SetString(key, value.ToString());
+		PlayerPrefs.Save();
+	}
+
 	/// <summary>Hires the artist as a player does: artist 0 for free, the others by fame.</summary>
 	protected void Hire(int number, string title = "Title")
 	{

@@ -3,13 +3,6 @@ using Xunit;
 
 public class SeatTests : Play
 {
-	void Own(string key, int count)
-	{
-		PlayerPrefs.Open(prefs);
-		PlayerPrefs.SetInt(key, count);
-		PlayerPrefs.Save();
-	}
-
 	[Fact]
 	public void AnArtistMovesToAnEmptySeatAndTurns()
 	{
@@ -62,7 +55,7 @@ public class SeatTests : Play
 	[Fact]
 	public void FurnitureTakesAnOpenSeatAndGoesBackWhenAnArtistTakesIt()
 	{
-		Own("Furniture_003_Have_Quantoty", 1);
+		Saved("Furniture_003_Have_Quantoty", 1);
 		StartMain();
 		Hire(0);
 		Run("tap MainPublisher Move_Start 103");
@@ -89,12 +82,12 @@ public class SeatTests : Play
 	[Fact]
 	public void TheOfficeLoadsItsFloorWallsAndColonies()
 	{
-		Own("Ground_Number", 2);
-		Own("Wall_Number", 3);
-		Own("Place_Lv", 1);
-		Own("Wall_001_Number", 105);
-		Own("Colony_Company_002", 1);
-		Own("Colony_Country_006", 1);
+		Saved("Ground_Number", 2);
+		Saved("Wall_Number", 3);
+		Saved("Place_Lv", 1);
+		Saved("Wall_001_Number", 105);
+		Saved("Colony_Company_002", 1);
+		Saved("Colony_Country_006", 1);
 		StartMain();
 
 		Assert.Same(GameData.me.Ground[2], Main.Place[5].Ground.sprite);

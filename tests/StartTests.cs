@@ -8,10 +8,8 @@ public class StartTests : Play
 	[Fact]
 	public void TitleThenAFreshGameWithTheSavedSoundSettings()
 	{
-		PlayerPrefs.Open(prefs);
-		PlayerPrefs.SetInt("BGM", 1);
-		PlayerPrefs.SetInt("Sound", 1);
-		PlayerPrefs.Save();
+		Saved("BGM", 1);
+		Saved("Sound", 1);
 		Start();
 
 		List<int> artists = new List<int>();
