@@ -71,7 +71,7 @@ public class GoogleSavedGames : MonoBehaviour {
         if (result.IsSucceeded) {
             Option_window.me.Wait_label.text = "22%";
 
-            if (Encoding.UTF8.GetString(result.Snapshot.bytes) == null)
+            if (Encoding.UTF8.GetString(result.Snapshot.bytes) == string.Empty)
             {
                 Debug.Log("You don't have any saved game!");
                 Option_window.me.No_Data.SetActive(true);

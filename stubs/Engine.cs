@@ -206,6 +206,8 @@ namespace UnityEngine
 			if (go.activeInHierarchy)
 				Disable(go);
 			go.destroyed = true;
+			foreach (Component c in go.components)
+				c.destroyed = true;
 			objects.Remove(go);
 		}
 

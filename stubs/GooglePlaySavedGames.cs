@@ -92,7 +92,13 @@ public class GooglePlaySavedGamesManager : SA_Singleton<GooglePlaySavedGamesMana
 			result.Message = "Not signed in";
 		}
 		Action<GP_SpanshotLoadResult> handler = save ? ActionGameSaveResult : ActionGameSaveLoaded;
-		if (handler != null)
-			handler(result);
+		if (handler == null)
+			yield break;
+		// A handler left by an object that is gone (from an earlier start in this process) is not called.
+		foreach (Delegate listener in handler.GetInvocationList())
+		{
+			if (!(listener.Target is UnityEngine.Object owner) || owner)
+				((Action<GP_SpanshotLoadResult>)listener)(result);
+		}
 	}
 }
