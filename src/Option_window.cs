@@ -244,8 +244,8 @@ public class Option_window : MonoBehaviour {
 
     /// <summary>
     /// Redeems the typed code. Codes that start with "00" first go through the date-based restore
-    /// check. Every code then goes through the fixed-code table, and any code already marked 1 in
-    /// PlayerPrefs shows AlreadyUsed instead.
+    /// check, which ends the redemption once it grants. Every other code then goes through the
+    /// fixed-code table, and any code already marked 1 in PlayerPrefs shows AlreadyUsed instead.
     /// </summary>
     public void ChdeCheck()
     {
@@ -261,14 +261,13 @@ public class Option_window : MonoBehaviour {
                 {
                     MainPublisher.me.PopupAllClose();
                     SoundManager.me.Congretu();
-                    // The code is marked used before rewards are granted. After a success, the
-                    // PlayerPrefs test below is true, so the AlreadyUsed label is also triggered
-                    // for the same input.
+                    // The code is marked used before rewards are granted.
                     PlayerPrefs.SetInt(Checksum_Drip, 1);
                     MainPublisher.me.GetCrystal(GaCaData.CrystalGetValue[RestoreNumber]);
                     // The restore reward is crystals from CrystalGetValue at the matched index,
                     // plus a 60-unit fever mode.
                     MainPublisher.me.FiverModeStart(60, false);
+                    return;
                 }
                 else
                 {
@@ -277,8 +276,8 @@ public class Option_window : MonoBehaviour {
             }
         }
 
-        // Read again rather than cached, because the restore branch above may have just set this
-        // key.
+        // A granted restore code has returned above, so a restore code reaches this point only
+        // when it failed its check or was used before.
         if (PlayerPrefs.GetInt(Checksum_Drip, 0) == 0)
         {
             switch (Checksum_Drip)
@@ -469,9 +468,8 @@ public class Option_window : MonoBehaviour {
                         MainPublisher.me.Furniture_Possible_Quantoty[18]++;
                         Interior_Item_Category.me.TextUpdate(5);
                         GaCaData.Save_Furniture_count(18, true);
-                        // Grants achievement 43 when exactly one of furniture index 3 is owned.
-                        // Note that this tests index 3, while the item added above is index 18.
-                        if (MainPublisher.me.Furniture_Have_Quantoty[3] == 1)
+                        // Grants achievement 43 when exactly one of furniture index 18 is owned.
+                        if (MainPublisher.me.Furniture_Have_Quantoty[18] == 1)
                         {
                             MainPublisher.me.AM.Arch_Get(43);
                         }
