@@ -29,8 +29,7 @@ public class CloudTests : Play
 		Host.Wait(3f);
 		Assert.NotNull(Host.Find("Lobby"));
 
-		Run("tap Lobby GameStart");
-		Host.Wait(0.1f);
+		PressStart();
 		Assert.Equal(5001m, Main.Gold);
 		Assert.Equal(0, Main.Personal_Item_Have_Quantoty[0, 1]);
 	}
@@ -79,8 +78,7 @@ public class CloudTests : Play
 		Main.GoldSpend(5000);
 		Run("tap Option_window CloudLoad");
 		Host.Wait(3f);
-		Run("tap Lobby GameStart");
-		Host.Wait(0.1f);
+		PressStart();
 		Assert.Equal(5001m, Main.Gold);
 	}
 }

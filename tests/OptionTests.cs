@@ -129,8 +129,7 @@ public class OptionTests : Play
 		Host.Wait(0.1f);
 		Assert.NotNull(Host.Find("Lobby"));
 
-		Run("tap Lobby GameStart");
-		Host.Wait(0.1f);
+		PressStart();
 		Assert.Equal(100000001m, Main.Gold);
 		Assert.Equal(0, Main.cartoonists[0].Level);
 		Assert.Equal(4, Main.Possible_Place);

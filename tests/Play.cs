@@ -31,6 +31,12 @@ public abstract class Play : IDisposable
 	protected void StartMain(RuntimePlatform platform = RuntimePlatform.Android, SystemLanguage language = SystemLanguage.English)
 	{
 		Start(platform, language);
+		PressStart();
+	}
+
+	/// <summary>The title's start button, and the main scene's first frames.</summary>
+	protected void PressStart()
+	{
 		Run("tap Lobby GameStart");
 		Host.Wait(0.1f);
 	}

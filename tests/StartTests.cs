@@ -23,8 +23,7 @@ public class StartTests : Play
 		Assert.NotEmpty(artists);
 		Assert.Equal(artists.Count, artists.Distinct().Count());
 
-		Run("tap Lobby GameStart");
-		Host.Wait(0.1f);
+		PressStart();
 
 		Assert.Equal(5001m, Main.Gold);
 		Assert.Equal(1m, Main.Honor);
