@@ -101,13 +101,9 @@ public class MainPublisher : MonoBehaviour {
 
 		if (!Sleep)
 		{
-			for (int i = 0; i < Maximun_Place; i++)
+			foreach (Cartoonist c in Seated())
 			{
-				if (Place[i].Object_Number < 100)
-				{
-					Cartoonist c = cartoonists[Place[i].Object_Number];
-					Work(c, (WorkSpeed + c.Personal_WorkSpeed + c.AddOn_WorkSpeed) * Double_Work * Time.deltaTime);
-				}
+				Work(c, (WorkSpeed + c.Personal_WorkSpeed + c.AddOn_WorkSpeed) * Double_Work * Time.deltaTime);
 			}
 		}
 	}
@@ -124,12 +120,22 @@ public class MainPublisher : MonoBehaviour {
 			Sleepmode_label.SetActive(false);
 		}
 
+		foreach (Cartoonist c in Seated())
+		{
+			Work(c, (ClickSpeed + c.Personal_ClickSpeed + c.AddOn_ClickSpeed) * Double_Click);
+		}
+	}
+
+	/// <summary>
+	/// The hired artists sitting on the open seats.
+	/// </summary>
+	IEnumerable<Cartoonist> Seated()
+	{
 		for (int i = 0; i < Maximun_Place; i++)
 		{
 			if (Place[i].Object_Number < 100)
 			{
-				Cartoonist c = cartoonists[Place[i].Object_Number];
-				Work(c, (ClickSpeed + c.Personal_ClickSpeed + c.AddOn_ClickSpeed) * Double_Click);
+				yield return cartoonists[Place[i].Object_Number];
 			}
 		}
 	}
@@ -165,13 +171,9 @@ public class MainPublisher : MonoBehaviour {
 	public decimal GetDPS()
 	{
 		decimal dps = 0;
-		for (int i = 0; i < Maximun_Place; i++)
+		foreach (Cartoonist c in Seated())
 		{
-			if (Place[i].Object_Number < 100)
-			{
-				Cartoonist c = cartoonists[Place[i].Object_Number];
-				dps += c.Get_value * (decimal)((WorkSpeed + c.Personal_WorkSpeed + c.AddOn_WorkSpeed) * Double_Work) / CartoonistDB.cartoonistDB[c.Cartoonist_Number].NeedTime;
-			}
+			dps += c.Get_value * (decimal)((WorkSpeed + c.Personal_WorkSpeed + c.AddOn_WorkSpeed) * Double_Work) / CartoonistDB.cartoonistDB[c.Cartoonist_Number].NeedTime;
 		}
 		return dps;
 	}
