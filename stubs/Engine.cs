@@ -38,7 +38,7 @@ namespace UnityEngine
 				any = false;
 				foreach (MonoBehaviour mb in Live())
 				{
-					if (!mb.started)
+					if (!mb.started && Running(mb))
 					{
 						mb.started = true;
 						any = true;
