@@ -9,7 +9,6 @@ public class Arch_Manager : MonoBehaviour {
 	public UILabel[] Arch = new UILabel[48];
 	public GameObject counter;
 	public UILabel counter_label;
-	public int ReadyCount;
 
 	/// <summary>
 	/// Counts one towards achievement Number, and finishes it when the count reaches its goal.
@@ -29,7 +28,7 @@ public class Arch_Manager : MonoBehaviour {
 
 	public void CountUpdate()
 	{
-		ReadyCount = 0;
+		int ReadyCount = 0;
 		for (int i = 0; i < Arch.Length; i++)
 		{
 			Arch[i].text = string.Format("{0:N0}/{1:N0}", Arch_DB.Now_Number[i], Arch_DB.Goal_Number[i]);
