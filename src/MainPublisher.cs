@@ -195,10 +195,12 @@ public class MainPublisher : MonoBehaviour {
 
 	/// <summary>
 	/// Takes Spent seconds off the fever and keeps the rest in PlayerPrefs "FiverSave"; Load passes 0 to
-	/// resume a saved fever. When none is left, fever and double mode end.
+	/// resume a saved fever. When none is left, fever and double mode end. The gold a second shown
+	/// follows the work speed.
 	/// </summary>
 	public void FiverSave(float Spent)
 	{
+		float Old_Work = Double_Work;
 		SavedFiver -= Spent;
 		if (SavedFiver > 0f)
 		{
@@ -218,6 +220,10 @@ public class MainPublisher : MonoBehaviour {
 			SoundManager.me.Normal();
 		}
 		PlayerPrefs.SetFloat("FiverSave", SavedFiver);
+		if (Double_Work != Old_Work)
+		{
+			DPSUpdate();
+		}
 	}
 
 	public void GetGold(decimal value)
@@ -430,10 +436,12 @@ public class MainPublisher : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Shows the turn buttons by the seat just set; Direction_Select ends the move.
+	/// Shows the turn buttons by the seat just set; taps on seats do nothing until Direction_Select
+	/// ends the move.
 	/// </summary>
 	public void Direction_Ready()
 	{
+		GS = GameState.Play;
 		Direction_Btn.transform.position = Place[Selected_Place_Number].transform.position;
 		Direction_Btn.SetActive(true);
 	}

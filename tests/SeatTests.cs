@@ -20,7 +20,11 @@ public class SeatTests : Play
 		Assert.True(On("MainPublisher.Direction_Btn"));
 		Assert.Equal(Main.Place[2].transform.position.x, Main.Direction_Btn.transform.position.x);
 
+		// A tap on the seat while the turn buttons show does nothing.
+		Run("tap Place_002 OnClick");
 		Run("tap MainPublisher Direction_Select -1");
+		Assert.True(Main.Place[0].Empty);
+		Assert.Equal(100, PlayerPrefs.GetInt("Place_000_Number"));
 		Assert.Equal(-1, PlayerPrefs.GetInt("Place_002_Direction"));
 		Assert.Equal(-1f, Main.Place[2].Person_Set.transform.localScale.x);
 		Assert.Equal(-1f, Main.Place[2].character.Chat.transform.localScale.x);

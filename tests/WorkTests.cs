@@ -83,6 +83,7 @@ public class WorkTests : Play
 		Assert.True(Main.FiverMode);
 		Assert.Equal(4f, Main.Double_Click);
 		Assert.Equal(2f, SoundManager.me.CH[9].pitch);
+		Assert.Equal("16/Sec", Main.DPS_label.text);
 
 		// One tap at four times 1.2 finishes a work.
 		decimal gold = Main.Gold;
@@ -99,6 +100,7 @@ public class WorkTests : Play
 		Assert.False(Main.FiverMode);
 		Assert.False(Main.DoubleMode);
 		Assert.Equal(1f, Main.Double_Work);
+		Assert.Equal("4/Sec", Main.DPS_label.text);
 		Assert.Equal(1f, SoundManager.me.CH[9].pitch);
 		Assert.Equal(0f, PlayerPrefs.GetFloat("FiverSave"));
 	}
