@@ -62,6 +62,7 @@ public static class Host
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Engine.Reset();
 		PlayerPrefs.Open(prefs);
+		UM_InAppPurchaseManager.Clear();
 		Application.platform = platform;
 		Application.systemLanguage = language;
 		UnityEngine.Random.InitState(seed);

@@ -531,11 +531,6 @@ namespace UnityEngine
 			this.y = y;
 			this.z = z;
 		}
-
-		public override string ToString()
-		{
-			return string.Format("({0}, {1}, {2})", x, y, z);
-		}
 	}
 
 	public class Sprite : Object
@@ -556,11 +551,9 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public float pitch = 1f;
-		public bool isPlaying;
 
 		public void Play()
 		{
-			isPlaying = true;
 		}
 	}
 

@@ -54,11 +54,6 @@ namespace UnityEngine
 			File.WriteAllLines(file, lines, Encoding.UTF8);
 		}
 
-		public static void DeleteAll()
-		{
-			values.Clear();
-		}
-
 		public static int GetInt(string key, int defaultValue = 0)
 		{
 			return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;

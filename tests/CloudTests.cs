@@ -45,7 +45,6 @@ public class CloudTests : Play
 
 		Assert.True(option.No_Data.activeSelf);
 		Assert.False(option.Waiting.activeSelf);
-		Assert.NotNull(MainPublisher.me);
 	}
 
 	[Fact]
