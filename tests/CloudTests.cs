@@ -3,12 +3,6 @@ using Xunit;
 
 public class CloudTests : Play
 {
-	Option_window OpenOptions()
-	{
-		Run("tap MainPublisher Popup Option_window true");
-		return Option_window.me;
-	}
-
 	[Fact]
 	public void SavingThenLoadingBringsTheSavedGoldBack()
 	{

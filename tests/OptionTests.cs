@@ -6,16 +6,7 @@ public class OptionTests : Play
 	Option_window Options(RuntimePlatform platform = RuntimePlatform.Android)
 	{
 		StartMain(platform);
-		Run("tap MainPublisher Popup Option_window true");
-		return Option_window.me;
-	}
-
-	Option_window Code(string code)
-	{
-		Run("tap Option_window CodeWriting");
-		Run("type Option_window.Target_Drip " + code);
-		Run("tap Option_window ChdeCheck");
-		return Option_window.me;
+		return OpenOptions();
 	}
 
 	[Fact]
@@ -30,7 +21,7 @@ public class OptionTests : Play
 		Assert.Equal(1, PlayerPrefs.GetInt("문틈팬클럽"));
 		Assert.False(On("Option_window"));
 
-		Run("tap MainPublisher Popup Option_window true");
+		OpenOptions();
 		Assert.True(Code("문틈팬클럽").AlreadyUsed.activeSelf);
 		Assert.Equal(5001m + 99990000m, Main.Gold);
 	}
@@ -87,7 +78,7 @@ public class OptionTests : Play
 		Assert.False(option.Sound_Label.activeSelf);
 
 		Restart();
-		Run("tap MainPublisher Popup Option_window true");
+		OpenOptions();
 		Assert.True(Option_window.me.BGM_Label.activeSelf);
 		Assert.False(Option_window.me.Sound_Label.activeSelf);
 		Assert.Equal(0f, SoundManager.me.CH[9].volume);
@@ -112,7 +103,7 @@ public class OptionTests : Play
 		Run("tap Option_window TutoFin");
 		Assert.Equal(5001m + 9990000m, Main.Gold);
 
-		Run("tap MainPublisher Popup Option_window true");
+		OpenOptions();
 		Run("tap Option_window Open_Library");
 		Assert.False(option.Tutofin_Btn.activeSelf);
 	}

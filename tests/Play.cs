@@ -71,6 +71,22 @@ public abstract class Play : IDisposable
 		Run("tap MainPublisher NameOK");
 	}
 
+	/// <summary>The options button of the main scene.</summary>
+	protected Option_window OpenOptions()
+	{
+		Run("tap MainPublisher Popup Option_window true");
+		return Option_window.me;
+	}
+
+	/// <summary>Types a code into the open options window and checks it.</summary>
+	protected Option_window Code(string code)
+	{
+		Run("tap Option_window CodeWriting");
+		Run("type Option_window.Target_Drip " + code);
+		Run("tap Option_window ChdeCheck");
+		return Option_window.me;
+	}
+
 	protected string Run(string line)
 	{
 		StringWriter output = new StringWriter();

@@ -13,10 +13,8 @@ public class SaleTests : Play
 		Saved("Furniture_Wall_002_Have_Quantoty", 2);
 		StartMain();
 		Hire(0);
-		Run("tap MainPublisher Popup Option_window true");
-		Run("tap Option_window CodeWriting");
-		Run("type Option_window.Target_Drip 중고장터소환");
-		Run("tap Option_window ChdeCheck");
+		OpenOptions();
+		Code("중고장터소환");
 		return Get<Popup_sale>("Popup_sale");
 	}
 
