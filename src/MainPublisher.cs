@@ -103,9 +103,17 @@ public class MainPublisher : MonoBehaviour {
 		{
 			foreach (Cartoonist c in Seated())
 			{
-				Work(c, (WorkSpeed + c.Personal_WorkSpeed + c.AddOn_WorkSpeed) * Double_Work * Time.deltaTime);
+				Work(c, Work_Speed(c) * Time.deltaTime);
 			}
 		}
+	}
+
+	/// <summary>
+	/// Seconds of work an artist does in a second.
+	/// </summary>
+	float Work_Speed(Cartoonist c)
+	{
+		return (WorkSpeed + c.Personal_WorkSpeed + c.AddOn_WorkSpeed) * Double_Work;
 	}
 
 	/// <summary>
@@ -173,7 +181,7 @@ public class MainPublisher : MonoBehaviour {
 		decimal dps = 0;
 		foreach (Cartoonist c in Seated())
 		{
-			dps += c.Get_value * (decimal)((WorkSpeed + c.Personal_WorkSpeed + c.AddOn_WorkSpeed) * Double_Work) / CartoonistDB.cartoonistDB[c.Cartoonist_Number].NeedTime;
+			dps += c.Get_value * (decimal)Work_Speed(c) / CartoonistDB.cartoonistDB[c.Cartoonist_Number].NeedTime;
 		}
 		return dps;
 	}
@@ -253,10 +261,18 @@ public class MainPublisher : MonoBehaviour {
 		GaCaData.HonorSave();
 		if (Recheck)
 		{
-			for (int i = 0; i < cartoonists.Length; i++)
-			{
-				cartoonists[i].Possible_Check();
-			}
+			Possible_Check();
+		}
+	}
+
+	/// <summary>
+	/// Every artist checks again whether it may join.
+	/// </summary>
+	void Possible_Check()
+	{
+		for (int i = 0; i < cartoonists.Length; i++)
+		{
+			cartoonists[i].Possible_Check();
 		}
 	}
 
@@ -387,10 +403,7 @@ public class MainPublisher : MonoBehaviour {
 		Popup(Name_Window, false);
 		cartoonists[Number].Data_caculate();
 		cartoonists[Number].TextUpdate();
-		for (int i = 0; i < cartoonists.Length; i++)
-		{
-			cartoonists[i].Possible_Check();
-		}
+		Possible_Check();
 		DPSUpdate();
 	}
 
