@@ -123,7 +123,8 @@ public class GoogleSavedGames : MonoBehaviour {
            
         } else {
             // Any failed step hides the progress window and shows the login buttons in place of
-            // save and load.
+            // save and load, and the next load starts again at A.
+            Data_Step = 0;
             Option_window.me.Waiting.SetActive(false);
             Option_window.me.Login_forLoad_Btn.SetActive(true);
             Option_window.me.Login_forSave_Btn.SetActive(true);
@@ -137,7 +138,7 @@ public class GoogleSavedGames : MonoBehaviour {
     private void ActionGameSaveResult( GP_SpanshotLoadResult result ) {
         // Detaches itself first and reattaches only just before the next CreateNewSnapshot, so
         // each result reaches this handler once. Data_Save_Step goes 0, 1, 2: A is done, then B,
-        // then C, then it resets to 0.
+        // then C, then it resets to 0, as it does when a step fails.
         GooglePlaySavedGamesManager.ActionGameSaveResult -= ActionGameSaveResult;
         if (result.IsSucceeded) {
 
@@ -168,6 +169,7 @@ public class GoogleSavedGames : MonoBehaviour {
                 Option_window.me.Save_Fin.SetActive(true);
             }
 		} else {
+            Data_Save_Step = 0;
             Option_window.me.Waiting.SetActive(false);
             Option_window.me.Login_forLoad_Btn.SetActive(true);
             Option_window.me.Login_forSave_Btn.SetActive(true);
@@ -242,12 +244,13 @@ public class GoogleSavedGames : MonoBehaviour {
 
 
         Option_window.me.Wait_label.text = "3%";
-        // Block B holds the name and history text, 2 fields per person.
+        // Block B holds the name and history text, 2 fields per person, each escaped so that a '/'
+        // in the text does not split it.
         Merged_SaveDate_B = string.Empty;
         for (int I = 0; I < GaCaData.ALLPlayerCount; I++)
         {
-            Merged_SaveDate_B += string.Format("/{0}", PlayerPrefs.GetString(string.Format("Person_{0:000}_toon_name", I)));
-            Merged_SaveDate_B += string.Format("/{0}", PlayerPrefs.GetString(string.Format("Person_{0:000}_history", I)));
+            Merged_SaveDate_B += string.Format("/{0}", Uri.EscapeDataString(PlayerPrefs.GetString(string.Format("Person_{0:000}_toon_name", I))));
+            Merged_SaveDate_B += string.Format("/{0}", Uri.EscapeDataString(PlayerPrefs.GetString(string.Format("Person_{0:000}_history", I))));
         }
 
         Merged_SaveDate_C = string.Empty;
@@ -389,8 +392,8 @@ public class GoogleSavedGames : MonoBehaviour {
         ParseNumber_B = 1;
         for (int I = 0; I < GaCaData.ALLPlayerCount; I++)
         {
-            PlayerPrefs.SetString(string.Format("Person_{0:000}_toon_name", I), Merged_SaveDate_B_Parts[ParseNumber_B]);ParseNumber_B ++;
-            PlayerPrefs.SetString(string.Format("Person_{0:000}_history", I), Merged_SaveDate_B_Parts[ParseNumber_B]);ParseNumber_B ++;
+            PlayerPrefs.SetString(string.Format("Person_{0:000}_toon_name", I), Uri.UnescapeDataString(Merged_SaveDate_B_Parts[ParseNumber_B]));ParseNumber_B ++;
+            PlayerPrefs.SetString(string.Format("Person_{0:000}_history", I), Uri.UnescapeDataString(Merged_SaveDate_B_Parts[ParseNumber_B]));ParseNumber_B ++;
         }
 
         Option_window.me.Wait_label.text = "97%";

@@ -59,6 +59,37 @@ public class CloudTests : Play
 	}
 
 	[Fact]
+	public void AStepLostHalfwayLeavesTheNextSaveAndLoadWhole()
+	{
+		StartMain();
+		Hire(0, "Love/Hate");
+		Option_window option = OpenOptions();
+		UM_GameServiceManager service = SA_Singleton<UM_GameServiceManager>.instance;
+		Run("tap Option_window CloudSave");
+		Host.Wait(0.05f);
+		service.ConnectionSate = UM_ConnectionState.DISCONNECTED;
+		Host.Wait(0.5f);
+		Assert.True(option.Login_forSave_Btn.activeSelf);
+		Assert.False(option.Save_Fin.activeSelf);
+		Run("tap Option_window Init");
+		Run("tap Option_window CloudSave");
+		Host.Wait(0.5f);
+		Assert.True(option.Save_Fin.activeSelf);
+
+		Run("tap Option_window CloudLoad");
+		Host.Wait(0.05f);
+		service.ConnectionSate = UM_ConnectionState.DISCONNECTED;
+		Host.Wait(0.5f);
+		Run("tap Option_window Init");
+		Run("tap Option_window CloudLoad");
+		Host.Wait(3f);
+		Assert.False(option.No_Data.activeSelf);
+		PressStart();
+		Assert.Equal("Love/Hate", Main.cartoonists[0].toon_name);
+		Assert.Equal(string.Empty, Main.cartoonists[0].history);
+	}
+
+	[Fact]
 	public void OnIPhoneTheSaveGoesThroughGameCenter()
 	{
 		StartMain(RuntimePlatform.IPhonePlayer);
