@@ -193,9 +193,8 @@ public class ActionEvent : MonoBehaviour
 			}
 			else
 			{
-				// The +1 tolerance lets a price that is displayed as equal to the gold pass
-				// despite rounding.
-				if (price <= MainPublisher.me.Gold + 1)
+				// The same test as ActionPopup.ActionStart, so a ready button can be started.
+				if (price <= MainPublisher.me.Gold)
 				{
 					Gold_Possible = true;
 				}
@@ -249,7 +248,7 @@ public class ActionEvent : MonoBehaviour
 		// frame, so the interval does not drift.
 		if (_elapsedTime <= 0)
 		{
-			if (GaCaData.Award_Possible[Item_Number] == false || Honor_Possible == false || Gold_Possible == false)
+			if (GaCaData.Award_Possible[Item_Number] == false || AD_Possible == false || Honor_Possible == false || Gold_Possible == false)
 			{
 				// Rechecks only while something is locked, and only once honor suffices, so a
 				// honor-locked item is never re-evaluated from here.
