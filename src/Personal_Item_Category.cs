@@ -41,8 +41,7 @@ public class Personal_Item_Category : MonoBehaviour {
 			Tap_windows[i].SetActive(false);
 		}
 		TypeNumber = TapNumber;
-        // Refreshes the selected category, not the tab just opened, so the two may differ.
-        TextUpdate(MainPublisher.me.Selected_P_Item_Category);
+        TextUpdate(TapNumber);
 		Tap_windows[TapNumber].SetActive (true);
 	}
 
