@@ -201,7 +201,9 @@ public class Place : MonoBehaviour {
 			if(Item_Number == 0)
 			{
 				// A desk is always shown; level 0 is stored and counted as desk 1.
+				MainPublisher.me.Personal_Item_Possible_Quantoty[Category_Number, Item_Number] ++;
 				Item_Number = 1;
+				MainPublisher.me.Personal_Item_Possible_Quantoty[Category_Number, Item_Number] --;
 				
 				Desk.sprite = GameData.me.Desk [Item_Number];
 				Desk.gameObject.SetActive(true);
