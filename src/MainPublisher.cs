@@ -361,8 +361,12 @@ public class MainPublisher : MonoBehaviour {
 		Popup(popup_sale.gameObject, true);
 	}
 
+	/// <summary>
+	/// A running fever ends first, so the new game does not resume it.
+	/// </summary>
 	public void Resetting()
 	{
+		FiverModeStart(0f, false);
 		GaCaData.Reset();
 		Application.LoadLevel("00_Dalnenia_Title");
 	}
