@@ -731,14 +731,14 @@ public static class GaCaData
 			// CT is not saved. It is copied back from the static CartoonistDB entry each load.
 			MainPublisher.me.cartoonists[i].CT = CartoonistDB.cartoonistDB[i].Comics_T;
 		}
-		for (int j = 0; j < 6; j++)
+		for (int i = 0; i < 6; i++)
 		{
-			for (int k = 1; k < 16; k++)
+			for (int j = 1; j < 16; j++)
 			{
-				MainPublisher.me.Personal_Item_Have_Quantoty[j, k] = PlayerPrefs.GetInt(string.Format("Personal_Item_Have_Quantity_{0:000}_{1:000}", j, k));
+				MainPublisher.me.Personal_Item_Have_Quantoty[i, j] = PlayerPrefs.GetInt(string.Format("Personal_Item_Have_Quantity_{0:000}_{1:000}", i, j));
 				// The possible count is rebuilt from the owned count. Only ownership is stored, so
 				// anything that differs between the two at runtime is lost on reload.
-				MainPublisher.me.Personal_Item_Possible_Quantoty[j, k] = MainPublisher.me.Personal_Item_Have_Quantoty[j, k];
+				MainPublisher.me.Personal_Item_Possible_Quantoty[i, j] = MainPublisher.me.Personal_Item_Have_Quantoty[i, j];
 			}
 		}
 		MainPublisher.me.Ground_Number = PlayerPrefs.GetInt("Ground_Number", 0);
@@ -749,24 +749,24 @@ public static class GaCaData
 		// because the change calls use them.
 		MainPublisher.me.Ground_Change(MainPublisher.me.Ground_Number);
 		MainPublisher.me.Wall_Change(MainPublisher.me.Wall_Number);
-		for (int l = 0; l < MainPublisher.me.Furniture_Have_Quantoty.Length; l++)
+		for (int i = 0; i < MainPublisher.me.Furniture_Have_Quantoty.Length; i++)
 		{
-			MainPublisher.me.Furniture_Have_Quantoty[l] = PlayerPrefs.GetInt(string.Format("Furniture_{0:000}_Have_Quantoty", l));
-			MainPublisher.me.Furniture_Possible_Quantoty[l] = MainPublisher.me.Furniture_Have_Quantoty[l];
+			MainPublisher.me.Furniture_Have_Quantoty[i] = PlayerPrefs.GetInt(string.Format("Furniture_{0:000}_Have_Quantoty", i));
+			MainPublisher.me.Furniture_Possible_Quantoty[i] = MainPublisher.me.Furniture_Have_Quantoty[i];
 		}
-		for (int m = 0; m < MainPublisher.me.Furniture_Wall_Have_Quantoty.Length; m++)
+		for (int i = 0; i < MainPublisher.me.Furniture_Wall_Have_Quantoty.Length; i++)
 		{
-			MainPublisher.me.Furniture_Wall_Have_Quantoty[m] = PlayerPrefs.GetInt(string.Format("Furniture_Wall_{0:000}_Have_Quantoty", m));
-			MainPublisher.me.Furniture_Wall_Possible_Quantoty[m] = MainPublisher.me.Furniture_Wall_Have_Quantoty[m];
+			MainPublisher.me.Furniture_Wall_Have_Quantoty[i] = PlayerPrefs.GetInt(string.Format("Furniture_Wall_{0:000}_Have_Quantoty", i));
+			MainPublisher.me.Furniture_Wall_Possible_Quantoty[i] = MainPublisher.me.Furniture_Wall_Have_Quantoty[i];
 		}
 		// The loop length comes from MainPublisher.me.AM.Arch, while Reset clears 48 entries. The
 		// Arch_DB arrays must be at least this long. CountUpdate runs after every counter is in
 		// place.
-		for (int n = 0; n < MainPublisher.me.AM.Arch.Length; n++)
+		for (int i = 0; i < MainPublisher.me.AM.Arch.Length; i++)
 		{
-			Arch_DB.Fin[n] = PlayerPrefs.GetInt(string.Format("Arch_fin_{0:000}", n), 0);
-			Arch_DB.Fin_Get[n] = PlayerPrefs.GetInt(string.Format("Arch_fin_get_{0:000}", n), 0);
-			Arch_DB.Now_Number[n] = PlayerPrefs.GetFloat(string.Format("Arch_count_{0:000}", n), 0f);
+			Arch_DB.Fin[i] = PlayerPrefs.GetInt(string.Format("Arch_fin_{0:000}", i), 0);
+			Arch_DB.Fin_Get[i] = PlayerPrefs.GetInt(string.Format("Arch_fin_get_{0:000}", i), 0);
+			Arch_DB.Now_Number[i] = PlayerPrefs.GetFloat(string.Format("Arch_count_{0:000}", i), 0f);
 		}
 		MainPublisher.me.AM.CountUpdate();
 		MainPublisher.me.Place_Lv = PlayerPrefs.GetInt("Place_Lv", 0);
@@ -778,19 +778,19 @@ public static class GaCaData
 		{
 			MainPublisher.me.BTN_right.SetActive(true);
 		}
-		for (int num = 0; num < MainPublisher.me.Place.Length; num++)
+		for (int i = 0; i < MainPublisher.me.Place.Length; i++)
 		{
 			// Places below the unlocked count are shown and restored. The rest are hidden without
 			// reading their keys.
-			if (num < MainPublisher.me.Maximun_Place)
+			if (i < MainPublisher.me.Maximun_Place)
 			{
-				MainPublisher.me.Place[num].gameObject.SetActive(true);
-				MainPublisher.me.Place[num].PlaceSetting(PlayerPrefs.GetInt(string.Format("Place_{0:000}_Number", num), 100), true);
-				MainPublisher.me.Place[num].Direction_Setting(PlayerPrefs.GetInt(string.Format("Place_{0:000}_Direction", num), 1));
+				MainPublisher.me.Place[i].gameObject.SetActive(true);
+				MainPublisher.me.Place[i].PlaceSetting(PlayerPrefs.GetInt(string.Format("Place_{0:000}_Number", i), 100), true);
+				MainPublisher.me.Place[i].Direction_Setting(PlayerPrefs.GetInt(string.Format("Place_{0:000}_Direction", i), 1));
 			}
 			else
 			{
-				MainPublisher.me.Place[num].gameObject.SetActive(false);
+				MainPublisher.me.Place[i].gameObject.SetActive(false);
 			}
 		}
 		// The amount regenerated while away is the ad timer's remaining seconds times perHeal,
@@ -807,23 +807,23 @@ public static class GaCaData
 		}
 		// Walls are laid out after Place_Lv is known.
 		MainPublisher.me.Wall_Setting(MainPublisher.me.Place_Lv);
-		for (int num2 = 0; num2 < MainPublisher.me.Colony_Company.Length; num2++)
+		for (int i = 0; i < MainPublisher.me.Colony_Company.Length; i++)
 		{
-			MainPublisher.me.Colony_Company[num2] = PlayerPrefs.GetInt(string.Format("Colony_Company_{0:000}", num2));
+			MainPublisher.me.Colony_Company[i] = PlayerPrefs.GetInt(string.Format("Colony_Company_{0:000}", i));
 			// ColonyCheck runs per entry right after it is read. The bool and the 0/1 arguments
 			// select the company list here and the country list below.
-			MainPublisher.me.ColonyCheck(true, 0, num2);
+			MainPublisher.me.ColonyCheck(true, 0, i);
 		}
 		// The last country slot is skipped. It is neither loaded nor checked.
-		for (int num3 = 0; num3 < MainPublisher.me.Colony_Country.Length - 1; num3++)
+		for (int i = 0; i < MainPublisher.me.Colony_Country.Length - 1; i++)
 		{
-			MainPublisher.me.Colony_Country[num3] = PlayerPrefs.GetInt(string.Format("Colony_Country_{0:000}", num3));
-			MainPublisher.me.ColonyCheck(true, 1, num3);
+			MainPublisher.me.Colony_Country[i] = PlayerPrefs.GetInt(string.Format("Colony_Country_{0:000}", i));
+			MainPublisher.me.ColonyCheck(true, 1, i);
 		}
-		for (int num4 = 0; num4 < 10; num4++)
+		for (int i = 0; i < 10; i++)
 		{
 			// Ten action counters, default "1". Action_Count must hold at least 10.
-			MainPublisher.me.Action_Count[num4] = decimal.Parse(PlayerPrefs.GetString(string.Format("Action_Count_{0:000}", num4), "1"));
+			MainPublisher.me.Action_Count[i] = decimal.Parse(PlayerPrefs.GetString(string.Format("Action_Count_{0:000}", i), "1"));
 		}
 	}
 
@@ -947,30 +947,30 @@ public static class GaCaData
 			PlayerPrefs.SetString("Gold", "5001");
 			PlayerPrefs.SetInt("Person_Count", 0);
 		}
-		for (int j = 0; j < GaCaData.ALLPlayerCount; j++)
+		for (int i = 0; i < GaCaData.ALLPlayerCount; i++)
 		{
-			PlayerPrefs.SetInt(string.Format("Person_{0:000}_LV", j), 0);
-			PlayerPrefs.SetString(string.Format("Person_{0:000}_toon_name", j), string.Empty);
-			PlayerPrefs.SetString(string.Format("Person_{0:000}_history", j), string.Empty);
+			PlayerPrefs.SetInt(string.Format("Person_{0:000}_LV", i), 0);
+			PlayerPrefs.SetString(string.Format("Person_{0:000}_toon_name", i), string.Empty);
+			PlayerPrefs.SetString(string.Format("Person_{0:000}_history", i), string.Empty);
 			// Total_toon_count and Desk_Number reset to 1, not 0, which matches the defaults Load
 			// passes for these keys.
-			PlayerPrefs.SetInt(string.Format("Person_{0:000}_Total_toon_count", j), 1);
-			PlayerPrefs.SetFloat(string.Format("Person_{0:000}_time_now", j), 0f);
-			PlayerPrefs.SetString(string.Format("Person_{0:000}_toon_count", j), "0");
-			PlayerPrefs.SetInt(string.Format("Person_{0:000}_PC_Number", j), 0);
-			PlayerPrefs.SetInt(string.Format("Person_{0:000}_Desk_Number", j), 1);
-			PlayerPrefs.SetInt(string.Format("Person_{0:000}_Chair_Number", j), 0);
-			PlayerPrefs.SetInt(string.Format("Person_{0:000}_Cushion_Number", j), 0);
-			PlayerPrefs.SetInt(string.Format("Person_{0:000}_Figure_Number", j), 0);
-			PlayerPrefs.SetInt(string.Format("Person_{0:000}_NameTag_Number", j), 0);
+			PlayerPrefs.SetInt(string.Format("Person_{0:000}_Total_toon_count", i), 1);
+			PlayerPrefs.SetFloat(string.Format("Person_{0:000}_time_now", i), 0f);
+			PlayerPrefs.SetString(string.Format("Person_{0:000}_toon_count", i), "0");
+			PlayerPrefs.SetInt(string.Format("Person_{0:000}_PC_Number", i), 0);
+			PlayerPrefs.SetInt(string.Format("Person_{0:000}_Desk_Number", i), 1);
+			PlayerPrefs.SetInt(string.Format("Person_{0:000}_Chair_Number", i), 0);
+			PlayerPrefs.SetInt(string.Format("Person_{0:000}_Cushion_Number", i), 0);
+			PlayerPrefs.SetInt(string.Format("Person_{0:000}_Figure_Number", i), 0);
+			PlayerPrefs.SetInt(string.Format("Person_{0:000}_NameTag_Number", i), 0);
 		}
 		// Item index 0 of each category is never written, just as in Load. Category count 6 and
 		// item range 1–15 must match the Personal_Item_Have_Quantoty bounds.
-		for (int k = 0; k < 6; k++)
+		for (int i = 0; i < 6; i++)
 		{
-			for (int l = 1; l < 16; l++)
+			for (int j = 1; j < 16; j++)
 			{
-				PlayerPrefs.SetInt(string.Format("Personal_Item_Have_Quantity_{0:000}_{1:000}", k, l), 0);
+				PlayerPrefs.SetInt(string.Format("Personal_Item_Have_Quantity_{0:000}_{1:000}", i, j), 0);
 			}
 		}
 		PlayerPrefs.SetInt("Ground_Number", 0);
@@ -980,45 +980,45 @@ public static class GaCaData
 		// These fixed counts must cover the lengths Load iterates: 21 ground and 21 wall
 		// furniture, 64 places, 10 company colonies, 6 country colonies, 48 achievements. Any
 		// higher index would keep its old value after a reset.
-		for (int m = 0; m < 21; m++)
+		for (int i = 0; i < 21; i++)
 		{
-			PlayerPrefs.SetInt(string.Format("Furniture_{0:000}_Have_Quantoty", m), 0);
+			PlayerPrefs.SetInt(string.Format("Furniture_{0:000}_Have_Quantoty", i), 0);
 		}
-		for (int n = 0; n < 21; n++)
+		for (int i = 0; i < 21; i++)
 		{
-			PlayerPrefs.SetInt(string.Format("Furniture_Wall_{0:000}_Have_Quantoty", n), 0);
+			PlayerPrefs.SetInt(string.Format("Furniture_Wall_{0:000}_Have_Quantoty", i), 0);
 		}
 		PlayerPrefs.SetInt("Place_Lv", 0);
-		for (int num = 0; num < 64; num++)
+		for (int i = 0; i < 64; i++)
 		{
 			// 100 is the same default Load passes for Place_XXX_Number. A slot with no saved entry
 			// and a reset slot therefore look the same.
-			PlayerPrefs.SetInt(string.Format("Place_{0:000}_Number", num), 100);
+			PlayerPrefs.SetInt(string.Format("Place_{0:000}_Number", i), 100);
 		}
-		for (int num2 = 0; num2 < 32; num2++)
+		for (int i = 0; i < 32; i++)
 		{
-			PlayerPrefs.SetInt(string.Format("Wall_{0:000}_Number", num2), 100);
+			PlayerPrefs.SetInt(string.Format("Wall_{0:000}_Number", i), 100);
 		}
 		// HP is stored as 0, and Load then subtracts the remaining ad-timer regeneration from it.
 		PlayerPrefs.SetFloat("HP", 0f);
-		for (int num3 = 0; num3 < 10; num3++)
+		for (int i = 0; i < 10; i++)
 		{
-			PlayerPrefs.SetInt(string.Format("Colony_Company_{0:000}", num3), 0);
+			PlayerPrefs.SetInt(string.Format("Colony_Company_{0:000}", i), 0);
 		}
-		for (int num4 = 0; num4 < 6; num4++)
+		for (int i = 0; i < 6; i++)
 		{
-			PlayerPrefs.SetInt(string.Format("Colony_Country_{0:000}", num4), 0);
+			PlayerPrefs.SetInt(string.Format("Colony_Country_{0:000}", i), 0);
 		}
-		for (int num5 = 0; num5 < 10; num5++)
+		for (int i = 0; i < 10; i++)
 		{
 			// Action counts restart at "1", matching the default in Load.
-			PlayerPrefs.SetString(string.Format("Action_Count_{0:000}", num5), "1");
+			PlayerPrefs.SetString(string.Format("Action_Count_{0:000}", i), "1");
 		}
-		for (int num6 = 0; num6 < 48; num6++)
+		for (int i = 0; i < 48; i++)
 		{
-			PlayerPrefs.SetInt(string.Format("Arch_fin_{0:000}", num6), 0);
-			PlayerPrefs.SetInt(string.Format("Arch_fin_get_{0:000}", num6), 0);
-			PlayerPrefs.SetFloat(string.Format("Arch_count_{0:000}", num6), 0f);
+			PlayerPrefs.SetInt(string.Format("Arch_fin_{0:000}", i), 0);
+			PlayerPrefs.SetInt(string.Format("Arch_fin_get_{0:000}", i), 0);
+			PlayerPrefs.SetFloat(string.Format("Arch_count_{0:000}", i), 0f);
 		}
 	}
 
