@@ -154,7 +154,7 @@ public class ActionEvent : MonoBehaviour
 			// 180. When sec is -1 the shown value is limit + 1.
 			label_time.text = string.Format("{0}",AD_timer.LimitTime_Sec_Award[Item_Number] - sec) + Localization.Get("Sec");
 			
-			time_bar.value = ((float)sec) / ((float)AD_timer.LimitTime_Sec_Award[Item_Number]);
+			time_bar.value = (float)sec / AD_timer.LimitTime_Sec_Award[Item_Number];
 
 			// A sec of -1, meaning the clock went backwards, is treated as cooldown finished
 			// rather than leaving the action locked.

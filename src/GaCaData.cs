@@ -1085,7 +1085,7 @@ public static class GaCaData
 			{
 				GaCaData.text = GaCaData.text.Substring(0, 9) + "..";
 			}
-			else if (StringSize < 9f && (float)GaCaData.text.Length > StringSize)
+			else if (StringSize < 9f && GaCaData.text.Length > StringSize)
 			{
 				GaCaData.text = GaCaData.text.Substring(0, (int)StringSize) + "...";
 			}
@@ -1140,7 +1140,7 @@ public static class GaCaData
 			{
 				GaCaData.text = GaCaData.text.Substring(0, 9) + "..";
 			}
-			else if (StringSize < 9f && (float)GaCaData.text.Length > StringSize)
+			else if (StringSize < 9f && GaCaData.text.Length > StringSize)
 			{
 				GaCaData.text = GaCaData.text.Substring(0, (int)StringSize) + "...";
 			}
@@ -1432,7 +1432,7 @@ public static class GaCaData
 				{
 					GaCaData.text = string.Format("{0:N0}", (int)value);
 				}
-				if ((float)GaCaData.text.Length > StringSize)
+				if (GaCaData.text.Length > StringSize)
 				{
 					GaCaData.text = GaCaData.text.Substring(0, (int)StringSize) + "...";
 				}
@@ -1497,7 +1497,7 @@ public static class GaCaData
 			{
 				GaCaData.text = GaCaData.text.Substring(0, 9) + "..";
 			}
-			else if (StringSize < 9f && (float)GaCaData.text.Length > StringSize)
+			else if (StringSize < 9f && GaCaData.text.Length > StringSize)
 			{
 				GaCaData.text = GaCaData.text.Substring(0, (int)StringSize) + "...";
 			}
@@ -1548,7 +1548,7 @@ public static class GaCaData
 			{
 				GaCaData.text = GaCaData.text.Substring(0, 9) + "..";
 			}
-			else if (StringSize < 9f && (float)GaCaData.text.Length > StringSize)
+			else if (StringSize < 9f && GaCaData.text.Length > StringSize)
 			{
 				GaCaData.text = GaCaData.text.Substring(0, (int)StringSize) + "...";
 			}
@@ -1827,7 +1827,7 @@ public static class GaCaData
 				{
 					GaCaData.text = string.Format("{0:N0}", (int)value);
 				}
-				if ((float)GaCaData.text.Length > StringSize)
+				if (GaCaData.text.Length > StringSize)
 				{
 					GaCaData.text = GaCaData.text.Substring(0, (int)StringSize) + "...";
 				}

@@ -110,7 +110,7 @@ public class Persol_Item_Popup : MonoBehaviour {
 
 		// If no copies are owned, AllCount is 0 and the float division gives NaN or infinity
 		// instead of throwing.
-		MainSlider.value = (float)KeepCount/(float)AllCount;
+		MainSlider.value = (float)KeepCount / AllCount;
         
         PlaceCheck();
 	}

@@ -162,7 +162,7 @@ public class Personal_Items : MonoBehaviour {
 		label_Quantity.text = string.Format ("{0}" + Localization.Get ("UseQuantity") + "{1}" + Localization.Get ("Quantity"), temp_1, temp_2);
 		// With nothing owned this divides zero by zero, giving NaN; the branch below resets the
 		// value to 0 for that case.
-		MainSlider.value = (float)temp_1/(float)temp_2;
+		MainSlider.value = (float)temp_1 / temp_2;
 		if (temp_1 > 0)
 			Equip_Possible = true;
 		else 

@@ -94,8 +94,8 @@ public class Popup_sale : MonoBehaviour {
 		case 4:
 		case 5:
 			for (int i = 0; i < 16; i++) {
-				price += MainPublisher.me.Personal_Item_Possible_Quantoty [CategoryNumber, i] * (GaCaData.Price_Per_Personal_Item [CategoryNumber, i]) * (decimal)0.5 ;
-				like += MainPublisher.me.Personal_Item_Possible_Quantoty [CategoryNumber, i] * (GaCaData.Price_Per_Personal_Item [CategoryNumber, i]) * (decimal)0.005;
+				price += MainPublisher.me.Personal_Item_Possible_Quantoty [CategoryNumber, i] * (GaCaData.Price_Per_Personal_Item [CategoryNumber, i]) * 0.5m;
+				like += MainPublisher.me.Personal_Item_Possible_Quantoty [CategoryNumber, i] * (GaCaData.Price_Per_Personal_Item [CategoryNumber, i]) * 0.005m;
 				
 				if (price < 0) {
 					price = 0;
@@ -121,8 +121,8 @@ public class Popup_sale : MonoBehaviour {
 			break;
 		case 6:
 			for(int i = 0; i < MainPublisher.me.Furniture_Possible_Quantoty.Length; i++) {
-				price += MainPublisher.me.Furniture_Possible_Quantoty [i] * (GaCaData.Price_Per_Interior [3, i]) * (decimal)0.5 ;
-				like += MainPublisher.me.Furniture_Possible_Quantoty [i] * (GaCaData.Price_Per_Interior [3, i]) * (decimal)0.005;
+				price += MainPublisher.me.Furniture_Possible_Quantoty [i] * (GaCaData.Price_Per_Interior [3, i]) * 0.5m;
+				like += MainPublisher.me.Furniture_Possible_Quantoty [i] * (GaCaData.Price_Per_Interior [3, i]) * 0.005m;
 				if (price < 0) {
 					price = 0;
 				}
@@ -145,8 +145,8 @@ public class Popup_sale : MonoBehaviour {
 			break;
 		case 7:
 			for(int i = 0; i < MainPublisher.me.Furniture_Wall_Possible_Quantoty.Length; i++) {
-				price += MainPublisher.me.Furniture_Wall_Possible_Quantoty [i] * (GaCaData.Price_Per_Interior [4, i]) * (decimal)0.5 ;
-				like += MainPublisher.me.Furniture_Wall_Possible_Quantoty [i] * (GaCaData.Price_Per_Interior [4, i]) * (decimal)0.005;
+				price += MainPublisher.me.Furniture_Wall_Possible_Quantoty [i] * (GaCaData.Price_Per_Interior [4, i]) * 0.5m;
+				like += MainPublisher.me.Furniture_Wall_Possible_Quantoty [i] * (GaCaData.Price_Per_Interior [4, i]) * 0.005m;
 
 				if (price < 0) {
 					price = 0;
