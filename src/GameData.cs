@@ -55,35 +55,35 @@ public class GameData : MonoBehaviour {
 
 	}
 	
-	public static void Make_OBJ(GameObject A, Vector3 C) {
+	public static void Make_OBJ(GameObject Obj, Vector3 Position) {
 		
 		// Turning the object off and on again restarts its OnEnable work when it is reused.
-		A.SetActive (false);
+		Obj.SetActive (false);
 		// z is set to -y so depth follows height. For example, y 2.5 gives z -2.5.
-		A.transform.position = new Vector3 (C.x, C.y, C.y * -1f);
-		A.SetActive (true);
+		Obj.transform.position = new Vector3 (Position.x, Position.y, Position.y * -1f);
+		Obj.SetActive (true);
 
 	}
 
 	/// <summary>
-	/// Uses the array as a ring. B wraps to 0 both before use and after the increment, so with 3
-	/// slots and B at 2, slot 2 is used and B ends at 0.
+	/// Uses the array as a ring. Number wraps to 0 both before use and after the increment, so
+	/// with 3 slots and Number at 2, slot 2 is used and Number ends at 0.
 	/// </summary>
-	public static void Make_OBJ(GameObject[] A, ref int B, Vector3 C, bool Z_ignore) {
+	public static void Make_OBJ(GameObject[] Objs, ref int Number, Vector3 Position, bool Z_ignore) {
 		
-		if(B >= A.Length) B = 0;
+		if(Number >= Objs.Length) Number = 0;
 		
-		A [B].SetActive (false);
+		Objs [Number].SetActive (false);
 		// Z_ignore pins z to 0 instead of following y.
 		if (Z_ignore) {
-			A [B].transform.position = new Vector3 (C.x, C.y, 0);
+			Objs [Number].transform.position = new Vector3 (Position.x, Position.y, 0);
 		} else {
-			A [B].transform.position = new Vector3 (C.x, C.y, C.y * -1f);
+			Objs [Number].transform.position = new Vector3 (Position.x, Position.y, Position.y * -1f);
 		}
-		A [B].SetActive (true);
+		Objs [Number].SetActive (true);
 
-		B++;
-		if(B >= A.Length) B = 0;
+		Number++;
+		if(Number >= Objs.Length) Number = 0;
 	}
 	
 

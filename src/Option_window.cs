@@ -130,15 +130,15 @@ public class Option_window : MonoBehaviour {
 	
     /// <summary>
     /// Flips a 0/1 setting passed by ref, so the GaCaData field itself changes. The value is
-    /// written to PlayerPrefs under Name, and the label gumji is shown when the value is 1. Values
+    /// written to PlayerPrefs under Name, and Label is shown when the value is 1. Values
     /// other than 1 are treated as 0 and become 1.
     /// </summary>
-    void Option_Switch(ref int Value, string Name, GameObject gumji)
+    void Option_Switch(ref int Value, string Name, GameObject Label)
     {
         // Toggling the parent off and on makes NGUI rebuild the widget, so the label change shows
         // at once.
-        gumji.transform.parent.gameObject.SetActive(false);
-        gumji.transform.parent.gameObject.SetActive(true);
+        Label.transform.parent.gameObject.SetActive(false);
+        Label.transform.parent.gameObject.SetActive(true);
 
         if (Value == 1)
         {
@@ -148,14 +148,14 @@ public class Option_window : MonoBehaviour {
             // state.
             SoundManager.me.PlaceSetting();
             PlayerPrefs.SetInt(Name, 0);
-            gumji.SetActive(false);              
+            Label.SetActive(false);              
         }
         else
         {
             Value = 1;
             SoundManager.me.Cancel();
             PlayerPrefs.SetInt(Name, 1);
-            gumji.SetActive(true);
+            Label.SetActive(true);
         }
     }
 

@@ -19,7 +19,7 @@ public class Persol_Item_Popup : MonoBehaviour {
 	public UILabel label_Quantity;
 	public UILabel label_Level;
     public UILocalize label_item_name_key;
-    int checkSum;
+    int Used_Item_Number;
 
     public Used_List[] used_list = new Used_List[30];
     public Place[] PlaceNum = new Place[30];
@@ -141,29 +141,29 @@ public class Persol_Item_Popup : MonoBehaviour {
                 switch (Category_Number)
                 {
                     case 0:
-                        checkSum = MainPublisher.me.cartoonists[MainPublisher.me.Place[i].Object_Number].PC_Number;
+                        Used_Item_Number = MainPublisher.me.cartoonists[MainPublisher.me.Place[i].Object_Number].PC_Number;
                         break;
                     case 1:
-                        checkSum = MainPublisher.me.cartoonists[MainPublisher.me.Place[i].Object_Number].Desk_Number;
+                        Used_Item_Number = MainPublisher.me.cartoonists[MainPublisher.me.Place[i].Object_Number].Desk_Number;
                         break;
                     case 2:
-                        checkSum = MainPublisher.me.cartoonists[MainPublisher.me.Place[i].Object_Number].Chair_Number;
+                        Used_Item_Number = MainPublisher.me.cartoonists[MainPublisher.me.Place[i].Object_Number].Chair_Number;
                         break;
                     case 3:
-                        checkSum = MainPublisher.me.cartoonists[MainPublisher.me.Place[i].Object_Number].Cushion_Number;
+                        Used_Item_Number = MainPublisher.me.cartoonists[MainPublisher.me.Place[i].Object_Number].Cushion_Number;
                         break;
                     case 4:
-                        checkSum = MainPublisher.me.cartoonists[MainPublisher.me.Place[i].Object_Number].Figure_Number;
+                        Used_Item_Number = MainPublisher.me.cartoonists[MainPublisher.me.Place[i].Object_Number].Figure_Number;
                         break;
                     case 5:
-                        checkSum = MainPublisher.me.cartoonists[MainPublisher.me.Place[i].Object_Number].NameTag_Number;
+                        Used_Item_Number = MainPublisher.me.cartoonists[MainPublisher.me.Place[i].Object_Number].NameTag_Number;
                         break;
                 }
 
-                Debug.Log(MainPublisher.me.Place[i].Object_Number + "번 작가는 - " + checkSum + "번 아이템을 사용중.");
-                // checkSum is a field, so a Category_Number outside 0 to 5 would compare against
-                // the value left from the previous place.
-                if (checkSum == Item_Number)
+                Debug.Log(MainPublisher.me.Place[i].Object_Number + "번 작가는 - " + Used_Item_Number + "번 아이템을 사용중.");
+                // Used_Item_Number is a field, so a Category_Number outside 0 to 5 would compare
+                // against the value left from the previous place.
+                if (Used_Item_Number == Item_Number)
                 {
                     Debug.Log(MainPublisher.me.Place[i].Object_Number + "번 작가는 찾는 놈과 일치.");
                     for (int j = 0; j < PersonNum.Length; j++)

@@ -155,15 +155,15 @@ public class Personal_Items : MonoBehaviour {
 	
 	public void TextUpdate()
 	{
-		// temp_1 is the count still free to equip and temp_2 the count owned; the slider shows
-		// free over owned.
-		int temp_1 = MainPublisher.me.Personal_Item_Possible_Quantoty [Category_Number, Item_Number];
-		int temp_2 = MainPublisher.me.Personal_Item_Have_Quantoty [Category_Number, Item_Number];
-		label_Quantity.text = string.Format ("{0}" + Localization.Get ("UseQuantity") + "{1}" + Localization.Get ("Quantity"), temp_1, temp_2);
+		// KeepCount is the count still free to equip and AllCount the count owned; the slider
+		// shows free over owned.
+		int KeepCount = MainPublisher.me.Personal_Item_Possible_Quantoty [Category_Number, Item_Number];
+		int AllCount = MainPublisher.me.Personal_Item_Have_Quantoty [Category_Number, Item_Number];
+		label_Quantity.text = string.Format ("{0}" + Localization.Get ("UseQuantity") + "{1}" + Localization.Get ("Quantity"), KeepCount, AllCount);
 		// With nothing owned this divides zero by zero, giving NaN; the branch below resets the
 		// value to 0 for that case.
-		MainSlider.value = (float)temp_1 / temp_2;
-		if (temp_1 > 0)
+		MainSlider.value = (float)KeepCount / AllCount;
+		if (KeepCount > 0)
 			Equip_Possible = true;
 		else 
 		{
@@ -171,7 +171,7 @@ public class Personal_Items : MonoBehaviour {
 			MainSlider.value = 0;
 		}
 
-		if (temp_2 > 0) 
+		if (AllCount > 0) 
 		{
 			Lock_BG.SetActive (false);
 			MainSlider.gameObject.SetActive (true);

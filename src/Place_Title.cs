@@ -14,16 +14,16 @@ public class Place_Title : MonoBehaviour {
 	public Character character;
 	public int direction = 1;
 
-	int Imsi;
+	int Search_Start;
 
 	void Start () 
 	{
 		if (Ground_Wall) {
-			// temp 3 to 9 (70%) gives an artist, 1 or 2 (20%) furniture, and 0 leaves the seat
+			// Roll 3 to 9 (70%) gives an artist, 1 or 2 (20%) furniture, and 0 leaves the seat
 			// empty.
-			int temp = UnityEngine.Random.Range (0, 10);
+			int Roll = UnityEngine.Random.Range (0, 10);
 
-			if (temp > 2) {
+			if (Roll > 2) {
 				NumberCount ();
 
 				character.anim.runtimeAnimatorController = 
@@ -42,7 +42,7 @@ public class Place_Title : MonoBehaviour {
 					character.Direction_Change (-1);
 					Obj.transform.localScale = new Vector3 (-1, 1, 1);
 				}
-			} else if (temp == 1 || temp == 2) {
+			} else if (Roll == 1 || Roll == 2) {
 				Obj.sprite = GameData.me.Funiture [UnityEngine.Random.Range (0, GameData.me.Funiture.Length)];
 				Person_Set.SetActive (false);
 				Obj.gameObject.SetActive (true);
@@ -57,13 +57,13 @@ public class Place_Title : MonoBehaviour {
 
 	/// <summary>
 	/// Picks a random artist and writes it into the first free slot (99); when the pick is already
-	/// taken, it draws again. Imsi makes the next search start from that slot.
+	/// taken, it draws again. Search_Start makes the next search start from that slot.
 	/// </summary>
 	public void NumberCount()
 	{
 		Cartoonist_Number = UnityEngine.Random.Range (0, 30);
 
-		for(int a = Imsi; a < Lobby.me.PlayerNumber.Length; a++)
+		for(int a = Search_Start; a < Lobby.me.PlayerNumber.Length; a++)
 		{
 			if(Lobby.me.PlayerNumber[a] == 99)
 			{
@@ -74,7 +74,7 @@ public class Place_Title : MonoBehaviour {
 			{
 				NumberCount();
 
-				Imsi = a;
+				Search_Start = a;
 				break;
 			}
 		}

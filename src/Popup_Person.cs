@@ -52,15 +52,15 @@ public class Popup_Person : MonoBehaviour {
         label_ClickSpeed.text = string.Format("{0:N1}", (MainPublisher.me.ClickSpeed + cartoonist.Personal_ClickSpeed + cartoonist.AddOn_ClickSpeed) * MainPublisher.me.Double_Click);
         // Critical chance is capped at 10% for display, and a capped value is prefixed with MAX.
         // The add-on bonus is not part of this sum.
-        float a = (MainPublisher.me.Critical_Per + cartoonist.Personal_Critical_Per) * MainPublisher.me.Double_Critical;
-        if (a > 10)
+        float critical = (MainPublisher.me.Critical_Per + cartoonist.Personal_Critical_Per) * MainPublisher.me.Double_Critical;
+        if (critical > 10)
         {
-            a = 10;
-            label_CriticalPer.text = string.Format("MAX {0:N2}%", a);
+            critical = 10;
+            label_CriticalPer.text = string.Format("MAX {0:N2}%", critical);
         }
         else
         {
-            label_CriticalPer.text = string.Format("{0:N2}%", a);
+            label_CriticalPer.text = string.Format("{0:N2}%", critical);
         }
 
         label_HonorPer.text = string.Format("{0:N0}", cartoonist.PerHonor * MainPublisher.me.Double_Honor);

@@ -20,19 +20,19 @@ public class Popup_sale : MonoBehaviour {
 
 	public EventResultWindow resultWindow;
 	public int Event_time;
-	private float A;
+	private float Second_Left;
 	public bool Pause;
 	
 	/// <summary>
-	/// A runs from 1 to 0 each second to drive the bar; each time it passes zero, one second is
-	/// taken off the counter.
+	/// Second_Left runs from 1 to 0 each second to drive the bar; each time it passes zero, one
+	/// second is taken off the counter.
 	/// </summary>
 	public void Update(){
 		if (!Pause) {
-			A = A - Time.deltaTime;
-			time_bar.fillAmount = A;
-			if (A < 0) {
-				A = 1;
+			Second_Left = Second_Left - Time.deltaTime;
+			time_bar.fillAmount = Second_Left;
+			if (Second_Left < 0) {
+				Second_Left = 1;
 				Event_time -= 1;
 				time_label.text = string.Format ("{0:N0}", Event_time);
 				
@@ -79,7 +79,7 @@ public class Popup_sale : MonoBehaviour {
 		//카테고리 번호, 결과 값 받기.
 		price = 0;
 		like = 0;
-		A = 1;
+		Second_Left = 1;
 		Event_time = 20;
 		time_label.text = string.Format ("{0:N0}", Event_time);
 		// Upper bound is exclusive, so this gives 0 to 7: 0-5 are personal item categories, 6 is
