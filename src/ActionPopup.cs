@@ -56,7 +56,7 @@ public class ActionPopup : MonoBehaviour
 	/// the button agree. When several requirements fail, only the first missing one is shown, in
 	/// the order AD, honor, gold.
 	/// </summary>
-	public void EventSetting(int Number, bool delay_possible, bool honor_possilbe, bool gold_possilbe, bool AD_Possible)
+	public void EventSetting(int Number, bool delay_possible, bool honor_possible, bool gold_possible, bool AD_Possible)
 	{
 		ReadyGroup.SetActive(true);
 		ActiveGroup.SetActive(false);
@@ -106,7 +106,7 @@ public class ActionPopup : MonoBehaviour
 		need_gold.SetActive(false);
 		need_AD.SetActive(false);
 
-		if (delay_possible && honor_possilbe && gold_possilbe && AD_Possible)
+		if (delay_possible && honor_possible && gold_possible && AD_Possible)
 		{
 			StartButton.SetActive(true);
 		}
@@ -119,11 +119,11 @@ public class ActionPopup : MonoBehaviour
 			{
 				need_AD.SetActive(true);
 			}
-			else if (honor_possilbe == false)
+			else if (honor_possible == false)
 			{			
 				need_honor.SetActive(true);
 			}
-			else if (gold_possilbe == false)
+			else if (gold_possible == false)
 			{
 				need_gold.SetActive(true);
 			}

@@ -34,7 +34,7 @@ public class Cartoonist : MonoBehaviour {
 	public void Start()
 	{
 		Data_caculate();
-		CriticlaCount();
+		CriticalCount();
 		TextUpdate();
 		Possible_Check();
 	}
@@ -58,7 +58,7 @@ public class Cartoonist : MonoBehaviour {
 	/// <summary>
 	/// Critical chance in percent, capped at 10 as Popup_Person shows it.
 	/// </summary>
-	public void CriticlaCount()
+	public void CriticalCount()
 	{
 		Critical = (MainPublisher.me.Critical_Per + Personal_Critical_Per) * MainPublisher.me.Double_Critical;
 		if (Critical > 10)

@@ -133,7 +133,7 @@ public class Place : MonoBehaviour {
 			MainPublisher.me.Personal_Item_Possible_Quantoty[Category_Number, MainPublisher.me.cartoonists [Object_Number].Chair_Number]++;
 			MainPublisher.me.cartoonists [Object_Number].Personal_Critical_Per -= 
 				GaCaData.Critical_PerChair [MainPublisher.me.cartoonists [Object_Number].Chair_Number];
-			MainPublisher.me.cartoonists [Object_Number].CriticlaCount();
+			MainPublisher.me.cartoonists [Object_Number].CriticalCount();
 			break;
 		case 3:
 			MainPublisher.me.Personal_Item_Possible_Quantoty[Category_Number, MainPublisher.me.cartoonists [Object_Number].Cushion_Number]++;
@@ -239,7 +239,7 @@ public class Place : MonoBehaviour {
 			if(StatChange_Only_ImageChange)
 			{
 				MainPublisher.me.cartoonists [Object_Number].Personal_Critical_Per += GaCaData.Critical_PerChair [Item_Number];
-				MainPublisher.me.cartoonists [Object_Number].CriticlaCount();
+				MainPublisher.me.cartoonists [Object_Number].CriticalCount();
 			}
 			break;
 		case 3:

@@ -51,7 +51,7 @@ public class WorkTests : Play
 		StartMain();
 		Hire(0);
 		Main.Critical_Per = 50;
-		Main.cartoonists[0].CriticlaCount();
+		Main.cartoonists[0].CriticalCount();
 		Assert.Equal(10f, Main.cartoonists[0].Critical);
 
 		bool critical = false, plain = false;
