@@ -90,11 +90,10 @@ public static class AD_timer
 	}
 
 	/// <summary>
-	/// Despite the name, this returns the seconds elapsed since the last save, not the seconds
-	/// remaining. It returns -1 when the elapsed time is zero or negative, e.g. when the device
-	/// clock was moved back.
+	/// Returns the seconds elapsed since the last save. It returns -1 when the elapsed time is zero
+	/// or negative, e.g. when the device clock was moved back.
 	/// </summary>
-	public static int GetRemainCount_Sec(int Category, int Number)
+	public static int GetElapsed_Sec(int Category, int Number)
 	{
 		DateTime PastTime = Load(Category, Number);
 		TimeSpan TimeGap = (DateTime.Now - PastTime);

@@ -149,7 +149,7 @@ public class ActionEvent : MonoBehaviour
 		{
 			Possible.SetActive(false);
 
-			sec = AD_timer.GetRemainCount_Sec(1, Item_Number);
+			sec = AD_timer.GetElapsed_Sec(1, Item_Number);
 			// Shows the remaining time as the limit minus the elapsed seconds, e.g. 300 - 120 =
 			// 180. When sec is -1 the shown value is limit + 1.
 			label_time.text = string.Format("{0}",AD_timer.LimitTime_Sec_Award[Item_Number] - sec) + Localization.Get("Sec");

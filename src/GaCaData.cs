@@ -793,9 +793,9 @@ public static class GaCaData
 				MainPublisher.me.Place[i].gameObject.SetActive(false);
 			}
 		}
-		// The amount regenerated while away is the ad timer's remaining seconds times perHeal,
+		// The amount regenerated while away is the ad timer's elapsed seconds times perHeal,
 		// subtracted from saved HP. The result is clamped to at least 0.
-		MainPublisher.me.HP = PlayerPrefs.GetFloat("HP") - AD_timer.GetRemainCount_Sec(0, 9) * MainPublisher.me.perHeal;
+		MainPublisher.me.HP = PlayerPrefs.GetFloat("HP") - AD_timer.GetElapsed_Sec(0, 9) * MainPublisher.me.perHeal;
 		if (MainPublisher.me.HP < 0f)
 		{
 			MainPublisher.me.HP = 0f;
@@ -999,7 +999,7 @@ public static class GaCaData
 		{
 			PlayerPrefs.SetInt(string.Format("Wall_{0:000}_Number", i), 100);
 		}
-		// HP is stored as 0, and Load then subtracts the remaining ad-timer regeneration from it.
+		// HP is stored as 0, and Load then subtracts the ad timer's regeneration from it.
 		PlayerPrefs.SetFloat("HP", 0f);
 		for (int i = 0; i < 10; i++)
 		{
