@@ -23,7 +23,7 @@ public static class Scenes
 	static void BuildTitle()
 	{
 		GameData data = Make<GameData>("GameData");
-		data.Player_Animators = new RuntimeAnimatorController[30];
+		data.Player_Animators = new RuntimeAnimatorController[GaCaData.ALLPlayerCount];
 		data.PC = new Sprite[16];
 		data.Desk = new Sprite[16];
 		data.Chair = new Sprite[16];

@@ -24,7 +24,7 @@ public class CartoonistDB {
 
 	static CartoonistDB[] Make()
 	{
-		CartoonistDB[] table = new CartoonistDB[30];
+		CartoonistDB[] table = new CartoonistDB[GaCaData.ALLPlayerCount];
 		decimal value = 10;
 		for (int i = 0; i < table.Length; i++)
 		{

@@ -14,8 +14,8 @@ public class MainPublisher : MonoBehaviour {
 	public float HP, HP_MAX = 100, perHeal = 0.01f;
 	public GameState GS = GameState.Normal;
 
-	public Cartoonist[] cartoonists = new Cartoonist[30];
-	public Character[] charaters = new Character[30];
+	public Cartoonist[] cartoonists = new Cartoonist[GaCaData.ALLPlayerCount];
+	public Character[] charaters = new Character[GaCaData.ALLPlayerCount];
 	public int Person_Count;
 
 	// 자리: Object_Number 100은 빈 자리.

@@ -14,7 +14,7 @@ public class Place_Loading : MonoBehaviour {
 	{
 		// The upper bound of Random.Range(int,int) is excluded, so this picks animators 0 to 29.
 		character.anim.runtimeAnimatorController = 
-			GameData.me.Player_Animators[UnityEngine.Random.Range(0,30)];
+			GameData.me.Player_Animators[UnityEngine.Random.Range(0, GaCaData.ALLPlayerCount)];
 
 		// Starting at 1 skips level 0, which means no item.
 		Ground.sprite = GameData.me.Ground[UnityEngine.Random.Range(1, GameData.me.Ground.Length)];

@@ -61,7 +61,7 @@ public class Place_Title : MonoBehaviour {
 	/// </summary>
 	public void NumberCount()
 	{
-		Cartoonist_Number = UnityEngine.Random.Range (0, 30);
+		Cartoonist_Number = UnityEngine.Random.Range (0, GaCaData.ALLPlayerCount);
 
 		for(int a = Search_Start; a < Lobby.me.PlayerNumber.Length; a++)
 		{

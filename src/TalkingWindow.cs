@@ -10,8 +10,8 @@ public class TalkingWindow : MonoBehaviour {
 	public static TalkingWindow me;
 
 	public Scenario[] Tutorial_Events;
-	public Scenario[] Cartoonist_Events_A = new Scenario[30];
-	public Scenario[] Cartoonist_Events_B = new Scenario[30];
+	public Scenario[] Cartoonist_Events_A = new Scenario[GaCaData.ALLPlayerCount];
+	public Scenario[] Cartoonist_Events_B = new Scenario[GaCaData.ALLPlayerCount];
 	public Scenario now_scenario;
 
 	public UILabel Script_label;

@@ -66,7 +66,7 @@ public class CloudTests : Play
 		Option_window option = OpenOptions();
 		UM_GameServiceManager service = SA_Singleton<UM_GameServiceManager>.instance;
 		Run("tap Option_window CloudSave");
-		Host.Wait(0.05f);
+		Host.Wait(Host.Frame);
 		service.ConnectionSate = UM_ConnectionState.DISCONNECTED;
 		Host.Wait(0.5f);
 		Assert.True(option.Login_forSave_Btn.activeSelf);
@@ -77,7 +77,7 @@ public class CloudTests : Play
 		Assert.True(option.Save_Fin.activeSelf);
 
 		Run("tap Option_window CloudLoad");
-		Host.Wait(0.05f);
+		Host.Wait(Host.Frame);
 		service.ConnectionSate = UM_ConnectionState.DISCONNECTED;
 		Host.Wait(0.5f);
 		Run("tap Option_window Init");
